@@ -58,9 +58,10 @@ public static class Scenes {
 		GameObject music = make("Music", 0, 0);
 		AudioSource source = music.AddComponent<AudioSource>();
 		source.clip = new AudioClip { name = "music" };
-		// Play On Awake, before MMusic's Awake.
-		source.Play();
-		music.AddComponent<MMusic>();
+		// Play On Awake, for the one that MMusic keeps.
+		if (music.AddComponent<MMusic>()) {
+			source.Play();
+		}
 	}
 
 	static void selecter() {

@@ -47,6 +47,10 @@ public class Selecter : MScene {
 		getButton("BackBtn").onDown = (MButton obj) => {
 			getSound("DownSnd").play();
 		};
+
+		for (int i = 1; i <= 5; i++) {
+			((MLevelButton)getButton("Button" + i)).SetStars(MApplication.instance.profile.getStars(i - 1));
+		}
 		
 	}
 	
