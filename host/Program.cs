@@ -53,7 +53,7 @@ public static class Program {
 				}
 				break;
 			case "touch":
-				Input.touches = new[] { new Touch { position = at(words[1]), phase = words[2] == "began" ? TouchPhase.Began : TouchPhase.Ended, fingerId = words.Length > 3 ? int.Parse(words[3]) : 0 } };
+				Input.touches = new[] { new Touch { position = at(words[1]), phase = Enum.Parse<TouchPhase>(words[2], true), fingerId = words.Length > 3 ? int.Parse(words[3]) : 0 } };
 				break;
 			case "key":
 				Input.keysDown.Add(Enum.Parse<KeyCode>(words[1]));

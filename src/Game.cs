@@ -251,8 +251,8 @@ public class Game : MScene {
 			}
 			
 			
-			// Saves the stars passed by the caller, not the gameStars shown on the results screen.
-			MApplication.instance.profile.setStars(MApplication.instance.currentLevel, stars);
+			// Saves the gameStars shown on the results screen.
+			MApplication.instance.profile.setStars(MApplication.instance.currentLevel, gameStars);
 			
 			MApplication.instance.profile.maxLevels++;
 			
@@ -355,9 +355,9 @@ public class Game : MScene {
 			}
 			#endregion
 
-						// On release, clears the movement flag of the button this finger first
+						// On release or cancel, clears the movement flag of the button this finger first
 						// pressed. The jump button needs no release because drop clears it.
-						if (touch.phase == TouchPhase.Ended) {
+						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 							if (mapForTouch.ContainsKey(touch.fingerId)) {
 								
 								string tName;

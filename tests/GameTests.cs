@@ -46,6 +46,10 @@ public class GameTests {
 		Play.run("wait 0.2", "touch cross_r ended");
 		Assert.False(input("Player").right_move);
 		Assert.True(Play.find("Player").transform.position.x > -8f);
+		Play.run("touch cross_r began", "touch cross_r canceled", "touch cross_r began");
+		Assert.True(input("Player").right_move);
+		Play.run("touch cross_r canceled");
+		Assert.False(input("Player").right_move);
 
 		Play.run("touch cross_u began 1");
 		Assert.True(input("Player").jump);
@@ -106,7 +110,7 @@ public class GameTests {
 		Assert.Equal("Level complete!", finish.label.text);
 		Assert.Equal(new[] { true, true, false }, System.Array.ConvertAll(finish.starIcons, s => s.enabled));
 		Assert.Equal(2, MApplication.instance.profile.score);
-		Assert.Equal(3, MApplication.instance.profile.getStars(1));
+		Assert.Equal(2, MApplication.instance.profile.getStars(1));
 
 		Assert.Contains("scene Menu", Play.run("key Escape"));
 		Play.start("Selecter");
