@@ -46,9 +46,9 @@ public class MAnimatedSprite : MSprite {
 			int f = (int)(time*fps);
 			f %= sequence.Length;
 			if(_current != (sequence[f]-1) ) {	
-				// Ends when a once sequence moves off its last entry, or when an entry is outside
+				// Ends when a once sequence moves past its last entry, or when an entry is outside
 				// 1..frames.Length.
-				if( (_current == sequence[sequence.Length-1]-1 && once) ||  (sequence[f] < 1 || sequence[f] > frames.Length ) ){
+				if( ((int)(time*fps) >= sequence.Length && once) ||  (sequence[f] < 1 || sequence[f] > frames.Length ) ){
 					sequence = null;
 					completeOnce();
 					return;
@@ -86,6 +86,7 @@ public class MAnimatedSprite : MSprite {
 			_complete = complete;
 		}
 		_current = _startFrame;
+		time = 0;
 		showCurrentFrame();
 		playing = true;
 	}

@@ -69,6 +69,10 @@ public class FrameworkTests {
 		frames(10);
 		Assert.Equal(2, sprite.currentFrame);
 		Assert.True(sprite.playing);
+
+		sprite.play(1, 4);
+		frames(1);
+		Assert.Equal(1, sprite.currentFrame);
 	}
 
 	[Fact]
@@ -79,6 +83,13 @@ public class FrameworkTests {
 		frames(50);
 		Assert.Equal(1, calls);
 		Assert.False(sprite.playing);
+		Assert.Equal(3, sprite.currentFrame);
+
+		sprite.play(new[] { 3, 1, 2, 3 }, true, target => calls++);
+		frames(8);
+		Assert.Equal(1, sprite.currentFrame);
+		frames(50);
+		Assert.Equal(2, calls);
 		Assert.Equal(3, sprite.currentFrame);
 	}
 
