@@ -149,8 +149,7 @@ public class Game : MScene {
 			GameObject.Find("Player2").GetComponent<NonPhysicsPlayerTester>().enabled = false;
 		}		
 
-		GameObject p = Instantiate(pause);
-		MPause pauseScript = p.GetComponent<MPause>();	
+		Instantiate(pause);
 	}
 	
 	void showFinish(string text, float passlevel, bool complete) {
@@ -211,9 +210,8 @@ public class Game : MScene {
 	
 		GameObject.Find("PauseBtn").GetComponent<Collider2D>().enabled = false;
 		
-		float passlevel = 0;
 		// Percentage of gems collected, e.g. gems 10 and pickgems 8 give 100 - 2/10*100 = 80.
-		passlevel = 100f - (gems - pickgems) / gems * 100f;
+		float passlevel = 100f - (gems - pickgems) / gems * 100f;
 		GameObject.Find("Main Camera").GetComponent<SmoothFollow>().enabled = false;
 		
 		// The characters are destroyed here, so later lookups of "Player" or "Player2" return
@@ -295,9 +293,6 @@ public class Game : MScene {
 		foreach (Touch touch in Input.touches) {
 			Ray ray = Camera.main.ScreenPointToRay(touch.position);
 			RaycastHit2D hit = Physics2D.Raycast(ray.origin, ray.direction);
-			
-			Ray ray_a = Camera.main.ScreenPointToRay(touch.position);
-			RaycastHit2D hit_a = Physics2D.Raycast(ray_a.origin, ray_a.direction);
 			
 			#region touch down
 			if (touch.phase == TouchPhase.Began) {
