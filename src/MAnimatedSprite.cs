@@ -25,7 +25,7 @@ public class MAnimatedSprite : MSprite {
 	private int[] sequence = null;
 
 	void Start () {
-		sr = GetComponent<Renderer>() as SpriteRenderer;
+		sr = GetComponent<SpriteRenderer>();
 		_current = 0;
 		// framesSequence wins over firstFrame/lastFrame, and range mode needs both set.
 		if (framesSequence.Length > 0) {

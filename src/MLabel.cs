@@ -8,37 +8,31 @@ public class MLabel : MUIComponent {
     	
 		public string text {
 	  		get { 
-				TextMesh textMesh = GetComponent<TextMesh>();
-				return textMesh.text;
+				return GetComponent<TextMesh>().text;
 			}
   	  		set { 
-				TextMesh textMesh = GetComponent<TextMesh>();
-				textMesh.text = value; 
+				GetComponent<TextMesh>().text = value; 
 			}
 		}
 	
 		public float textSize {
   		get { 
-			TextMesh textMesh = GetComponent<TextMesh>();
-			return textMesh.characterSize;
+			return GetComponent<TextMesh>().characterSize;
 		}
 		
   	  set { 
-			TextMesh textMesh = GetComponent<TextMesh>();
-			textMesh.characterSize = value;
+			GetComponent<TextMesh>().characterSize = value;
 		}
 		
 	}
 		
 	public Color textColor {
   		get { 
-			TextMesh textMesh = GetComponent<TextMesh>();
-			return textMesh.color;
+			return GetComponent<TextMesh>().color;
 		}
 		
   	  set { 
-			TextMesh textMesh = GetComponent<TextMesh>();
-			textMesh.color = value; 
+			GetComponent<TextMesh>().color = value; 
 		}	
 	}
 }
