@@ -18,9 +18,9 @@ public class MButton : MUIComponent
 			if (collider != null){
 	    	collider.size = new Vector2(width, height);
 			} else {
-				CircleCollider2D radius = GetComponent<CircleCollider2D>();
-				if (radius != null) {
-					radius.radius = width * 0.5f;
+				CircleCollider2D circleCollider = GetComponent<CircleCollider2D>();
+				if (circleCollider != null) {
+					circleCollider.radius = width * 0.5f;
 				}
 			}
 		
